@@ -1,0 +1,30 @@
+using System.Drawing.Drawing2D;
+
+namespace ComicsEditor
+{
+    /// <summary>
+    /// Base for page objects with an edit mode; Editing is read by Draw overrides to add the dashed
+    /// outline.
+    /// </summary>
+    public abstract class EditableObject : PageObject
+    {
+        public bool Editing;
+        public EditableObject(Page Page)
+            : base(Page)
+        {
+        }
+        public EditableObject(Page Page, int Order)
+            : base(Page, Order)
+        {
+        }
+        public virtual void BeginEdit()
+        {
+            Editing = true;
+        }
+        public virtual void EndEdit()
+        {
+            Editing = false;
+
+        }
+    }
+}

@@ -1,10 +1,10 @@
 using System.IO;
-using SharpCompress.Reader;
+using SharpCompress.Readers;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Security.Cryptography;
 using SharpCompress.Common;
-using SharpCompress.Writer;
+using SharpCompress.Writers;
 
 namespace ComicsEditor
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using SharpCompress.Archive;
+using SharpCompress.Archives;
 using System.Xml.XPath;
 using System.Security.Cryptography;
 
@@ -24,14 +24,14 @@ namespace ComicsEditor {
 			images = new SortedList<string, IArchiveEntry>(StringComparer.CurrentCultureIgnoreCase);
 			foreach (IArchiveEntry entry in archive.Entries) {
 				// Add throws if two entries share a path under case-insensitive comparison.
-				files.Add(entry.FilePath, entry);
-				string extension = Path.GetExtension(entry.FilePath);
+				files.Add(entry.Key, entry);
+				string extension = Path.GetExtension(entry.Key);
 				int i;
 				// The extension match is exact and case-sensitive, so ".JPG" matches only if it is
 				// listed that way.
 				for (i = 0; i < ComicInfo.Extensions.Length && extension != ComicInfo.Extensions[i]; i++) ;
 				if (i < ComicInfo.Extensions.Length)
-					images.Add(entry.FilePath, entry);
+					images.Add(entry.Key, entry);
 			}
 		}
 

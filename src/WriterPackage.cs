@@ -1,7 +1,7 @@
 using System.IO;
 using ComicsEditor;
-using SharpCompress.Common.Zip;
-using SharpCompress.Writer.Zip;
+using SharpCompress.Common;
+using SharpCompress.Writers.Zip;
 
 namespace ComicsEditor
 {
@@ -22,7 +22,7 @@ namespace ComicsEditor
 			// FileShare.Read lets other readers open the package while it is being written.
 			// FileMode.Create overwrites an existing file.
 			this.fileStream = File.Open(PackageName, FileMode.Create, FileAccess.Write, FileShare.Read);
-			this.writer = new ZipWriter(this.fileStream, CompressionMethod.Deflate, null);
+			this.writer = new ZipWriter(this.fileStream, new ZipWriterOptions(CompressionType.Deflate));
 		}
 
 		#endregion Методы "жизненного цикла"
@@ -30,7 +30,7 @@ namespace ComicsEditor
 		#region Реализация IComicWriter
 		public void AddStream(string key, Stream stream)
 		{
-			this.writer.Write(key, stream, null, null);
+			this.writer.Write(key, stream, (System.DateTime?)null);
 		}
 
 		/// <summary>

@@ -62,20 +62,24 @@ namespace ComicsEditor {
 		/// SHA-256 name, so identical content shares one cache file.
 		/// </summary>
 		public Stream GetStream(string key) {
-			string tempName = ComicInfo.CachePath + Path.DirectorySeparatorChar + "temp_package";
-			HashAlgorithm hashAlgorithm = new SHA256Managed();
-			using (FileStream tempFile = File.Open(tempName, FileMode.Create, FileAccess.Write, FileShare.Read))
-			using (CryptoStream hashFile = new CryptoStream(tempFile, hashAlgorithm, CryptoStreamMode.Write))
-				files[key].WriteTo(hashFile);
-			string name = ComicInfo.CachePath + Path.DirectorySeparatorChar + ComicInfo.HashToString(hashAlgorithm.Hash);
-			// A file with the same hash already holds the same bytes, so the temporary copy is
-			// dropped.
-			if (!File.Exists(name))
-				File.Move(tempName, name);
-			else
-				File.Delete(tempName);
+			// One lock per reader: the preview thread and the page view read entries at the same
+			// time, and both would write and move the same temporary file.
+			lock (files) {
+				string tempName = ComicInfo.CachePath + Path.DirectorySeparatorChar + "temp_package";
+				HashAlgorithm hashAlgorithm = new SHA256Managed();
+				using (FileStream tempFile = File.Open(tempName, FileMode.Create, FileAccess.Write, FileShare.Read))
+				using (CryptoStream hashFile = new CryptoStream(tempFile, hashAlgorithm, CryptoStreamMode.Write))
+					files[key].WriteTo(hashFile);
+				string name = ComicInfo.CachePath + Path.DirectorySeparatorChar + ComicInfo.HashToString(hashAlgorithm.Hash);
+				// A file with the same hash already holds the same bytes, so the temporary copy is
+				// dropped.
+				if (!File.Exists(name))
+					File.Move(tempName, name);
+				else
+					File.Delete(tempName);
 
-			return File.Open(name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+				return File.Open(name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+			}
 		}
 
 		public string GetKey(int index) {

@@ -9,9 +9,10 @@ namespace ComicsEditor {
 		/// </summary>
 		[STAThread]
 		static void Main() {
-			// The cache folder sits beside the executable and must be set before any reader calls
-			// GetStream.
+			// The cache folder sits beside the executable and must be set, and exist, before any
+			// reader calls GetStream.
 			ComicInfo.CachePath = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar + "Cache";
+			Directory.CreateDirectory(ComicInfo.CachePath);
 			Downloader.Default = new Downloader();
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false); 

@@ -81,7 +81,15 @@ namespace ComicsEditor
 		private AutoResetEvent eventPreview = new AutoResetEvent(false);
 		private Queue<PageInfo> loadedPreviews = new Queue<PageInfo>();
 
-		public ComicInfo() { }
+		/// <summary>
+		/// An empty comic still builds thumbnails for the pages added to it.
+		/// </summary>
+		public ComicInfo()
+		{
+			threadPreview = new Thread(LoadPreviews);
+			threadPreview.IsBackground = true;
+			threadPreview.Start();
+		}
 
 		/// <summary>
 		/// Parses the archive's description file, then starts the preview thread; every page found
@@ -187,7 +195,7 @@ namespace ComicsEditor
 						);
 						// Panels, balloons and texts need the page size; when the description gave
 						// none, loading the image sets Page as a side effect.
-						if (pageInfo.Page == null) GetImage(pages.Count);
+						if (pageInfo.Page == null) LoadImage(pageInfo, false);
 						pageInfo.Frames.Add(new Frame(pageInfo.Page, rect, false));
 					}
 					catch { }
@@ -198,7 +206,7 @@ namespace ComicsEditor
 				{
 					try
 					{
-						if (pageInfo.Page == null) GetImage(pages.Count);
+						if (pageInfo.Page == null) LoadImage(pageInfo, false);
 						pageInfo.Balloons.Add(new Balloon(pageInfo.Page, Svg.ParsePath(nBalloons.Current.GetAttribute("d", "")), Svg.ParseFill(nBalloons.Current), Svg.ParseStroke(nBalloons.Current)));
 					}
 					catch { }
@@ -209,7 +217,7 @@ namespace ComicsEditor
 				{
 					try
 					{
-						if (pageInfo.Page == null) GetImage(pages.Count);
+						if (pageInfo.Page == null) LoadImage(pageInfo, false);
 						pageInfo.Texts.Add(new Text(pageInfo.Page, nTexts.Current));
 					}
 					catch { }

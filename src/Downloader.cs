@@ -166,6 +166,9 @@ namespace ComicsEditor
                             j.Complete = true;
                         } catch
                         {
+                            // Nothing that failed its hash stays under the hash's name, where
+                            // ComicInfo would take it for the page.
+                            f.SetLength(0);
                             // Retries is changed under the queue lock because Download also resets
                             // it from another thread.
                             lock (queue)

@@ -1,0 +1,152 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ComicsEditor.Tests
+{
+    /// <summary>
+    /// The panel, balloon and text tools, driven with the mouse on the page editor as Form1 joins
+    /// them; the page is shown at scale 1, so screen points are page points.
+    /// </summary>
+    public class EditorTests
+    {
+        public EditorTests() { Helpers.Init(); }
+
+        static ComicInfo openPage(Form1 form, int index)
+        {
+            ComicInfo comic = new ComicInfo(new ReaderFolder(Helpers.Sample(), "info.xml"));
+            Helpers.Open(form, comic);
+            Helpers.Select(form, index);
+            return comic;
+        }
+
+        static void check(object control, string button)
+        {
+            Helpers.Get<ToolStripButton>(control, button).Checked = true;
+        }
+
+        [Fact]
+        public void PanelsAreDrawnSelectedOrderedAndDeleted()
+        {
+            using (Form1 form = new Form1())
+            {
+                ComicInfo comic = openPage(form, 0);
+                PageEditor editor = Helpers.Get<PageEditor>(form, "pageEditor");
+                FrameControl panels = Helpers.Get<FrameControl>(form, "frameControl");
+                ListBox list = Helpers.Get<ListBox>(panels, "listBoxFrames");
+                Frame first = comic[0].Frames[0];
+                check(form, "toolStripButtonFrame");
+                Assert.True(first.Visible);
+
+                check(panels, "toolStripButtonFrameDraw");
+                Helpers.Mouse(editor, new Point(110, 150), new Point(80, 120), new Point(60, 80));
+                Helpers.Mouse(editor, new Point(5, 100), new Point(30, 130));
+                Assert.Equal(new Rectangle(60, 80, 51, 71), comic[0].Frames[1].Rectangle);
+                Assert.Equal(2, comic[0].Frames.Count);
+                Assert.Equal(1, list.SelectedIndex);
+
+                check(panels, "toolStripButtonFrameSelect");
+                Helpers.Mouse(editor, new Point(20, 20));
+                Assert.Equal(0, list.SelectedIndex);
+
+                check(panels, "toolStripButtonFrameOrder");
+                Helpers.Mouse(editor, new Point(80, 100));
+                Helpers.Mouse(editor, new Point(20, 20));
+                Assert.Equal(new Rectangle(60, 80, 51, 71), comic[0].Frames[0].Rectangle);
+                Assert.Same(first, comic[0].Frames[1]);
+
+                check(panels, "toolStripButtonFrameSelect");
+                list.SelectedIndex = 1;
+                Helpers.Click(panels, "buttonDelete_Click");
+                Assert.DoesNotContain(first, comic[0].Frames);
+                Assert.DoesNotContain(first, comic[0].Page.Objects);
+                Assert.Contains("<Panels>\n<Panel x=\"60\" y=\"80\" width=\"51\" height=\"71\" />\n</Panels>", comic.ToXml());
+            }
+        }
+
+        [Fact]
+        public void BalloonsAreFilledGrownCutDraggedStyledAndDeleted()
+        {
+            using (Form1 form = new Form1())
+            {
+                ComicInfo comic = openPage(form, 1);
+                PageEditor editor = Helpers.Get<PageEditor>(form, "pageEditor");
+                BalloonControl balloons = Helpers.Get<BalloonControl>(form, "balloonControl");
+                check(form, "toolStripButtonBalloon");
+
+                check(balloons, "toolStripButtonBalloonFill");
+                Helpers.Mouse(editor, new Point(50, 50));
+                Balloon balloon = comic[1].Balloons.Single();
+                Assert.False(balloon.IsReadOnly);
+                Assert.True(balloon.Contains(new Point(50, 30)));
+                Assert.False(balloon.Contains(new Point(50, 20)));
+                Assert.False(balloon.Contains(new Point(85, 50)));
+
+                check(balloons, "toolStripButtonBalloonIncludeRect");
+                Helpers.Mouse(editor, new Point(60, 40), new Point(90, 60));
+                Assert.True(balloon.Contains(new Point(85, 50)));
+                check(balloons, "toolStripButtonBalloonExcludeRect");
+                Helpers.Mouse(editor, new Point(10, 40), new Point(40, 60));
+                Assert.False(balloon.Contains(new Point(35, 50)));
+                check(balloons, "toolStripButtonBalloonIncludeCircle");
+                Helpers.Mouse(editor, new Point(50, 20));
+                Assert.True(balloon.Contains(new Point(50, 18)));
+
+                check(balloons, "toolStripButtonBalloonSelect");
+                Assert.False(balloon.Contains(new Point(50, 80)));
+                Helpers.Mouse(editor, new Point(50, 50), new Point(52, 54), new Point(55, 58));
+                Assert.True(balloon.Contains(new Point(50, 80)));
+
+                Helpers.Get<CheckBox>(balloons, "checkBoxStroke").Checked = true;
+                Helpers.Get<NumericUpDown>(balloons, "numericStroke").Value = 3;
+                Helpers.Get<NumericUpDown>(balloons, "numericStrokeOpacity").Value = 50;
+                Helpers.Get<CheckBox>(balloons, "checkBoxFill").Checked = false;
+                Assert.Contains(" fill=\"none\" stroke=\"rgb(0,0,0)\" stroke-opacity=\"0.5\" stroke-width=\"3\" />", comic.ToXml());
+
+                Helpers.Click(balloons, "buttonDelete_Click");
+                Assert.Empty(comic[1].Balloons);
+                Assert.DoesNotContain(balloon, comic[1].Page.Objects);
+            }
+        }
+
+        [Fact]
+        public void TextsAreWrittenTypedFormattedDraggedAndDeleted()
+        {
+            using (Form1 form = new Form1())
+            {
+                ComicInfo comic = openPage(form, 1);
+                PageEditor editor = Helpers.Get<PageEditor>(form, "pageEditor");
+                TextControl texts = Helpers.Get<TextControl>(form, "textControl");
+                TextBox box = Helpers.Get<TextBox>(texts, "textBox");
+                check(form, "toolStripButtonText");
+                Helpers.Get<ComboBox>(texts, "comboFontName").SelectedItem = "serif";
+
+                check(texts, "toolStripButtonTextWrite");
+                Helpers.Mouse(editor, new Point(20, 50));
+                Text text = comic[1].Texts.Single();
+                Assert.Equal(new Point(20, 50), text.Position);
+                Assert.Equal("serif", text.FontName);
+                Assert.True(Helpers.Get<ToolStripButton>(texts, "toolStripButtonTextSelect").Checked);
+
+                box.Text = "Hello";
+                Assert.Equal("Hello", text.Formatted.Value);
+                Helpers.Get<CheckBox>(texts, "checkBoxBold").Checked = true;
+                Assert.True(text.Bold);
+                box.Select(0, 2);
+                Helpers.Get<NumericUpDown>(texts, "numericFontSize").Value = 20;
+                Assert.Equal(20f, text.Formatted.GetFontSize(1));
+                Assert.NotEqual(20f, text.Formatted.GetFontSize(2));
+                Assert.Contains("<tspan font-size=", comic.ToXml());
+
+                Assert.True(text.Test(new Point(22, 47)));
+                Helpers.Mouse(editor, new Point(22, 47), new Point(27, 50), new Point(32, 52));
+                Assert.Equal(new Point(30, 55), text.Position);
+
+                Helpers.Click(texts, "buttonDelete_Click");
+                Assert.Empty(comic[1].Texts);
+                Assert.False(box.Enabled);
+            }
+        }
+    }
+}

@@ -15,8 +15,7 @@ namespace ComicsEditor.Tests
 
         static ComicInfo openPage(Form1 form, int index)
         {
-            ComicInfo comic = new ComicInfo(new ReaderFolder(Helpers.Sample(), "info.xml"));
-            Helpers.Open(form, comic);
+            ComicInfo comic = Helpers.OpenSample(form, Helpers.Sample());
             Helpers.Select(form, index);
             return comic;
         }
@@ -102,6 +101,10 @@ namespace ComicsEditor.Tests
                 Helpers.Get<NumericUpDown>(balloons, "numericStroke").Value = 3;
                 Helpers.Get<NumericUpDown>(balloons, "numericStrokeOpacity").Value = 50;
                 Helpers.Get<CheckBox>(balloons, "checkBoxFill").Checked = false;
+                Helpers.Get<TrackBar>(balloons, "trackBarSmooth").Value = 8;
+                Helpers.Get<TrackBar>(balloons, "trackBarStep").Value = 12;
+                Assert.Equal(System.Math.PI / 2, balloon.CurveSmooth);
+                Assert.Equal(4, balloon.CurveStep);
                 Assert.Contains(" fill=\"none\" stroke=\"rgb(0,0,0)\" stroke-opacity=\"0.5\" stroke-width=\"3\" />", comic.ToXml());
 
                 Helpers.Click(balloons, "buttonDelete_Click");

@@ -26,8 +26,7 @@ namespace ComicsEditor.Tests
             string dir = Helpers.Sample();
             using (Form1 form = new Form1())
             {
-                ComicInfo comic = new ComicInfo(new ReaderFolder(dir, "info.xml"));
-                Helpers.Open(form, comic);
+                ComicInfo comic = Helpers.OpenSample(form, dir);
                 Helpers.Select(form, 0);
                 Helpers.Select(form, 1);
 
@@ -56,11 +55,9 @@ namespace ComicsEditor.Tests
         [Fact]
         public void PagesAreAddedRemovedAndReorderedWithTheirThumbnails()
         {
-            string dir = Helpers.Sample();
             using (Form1 form = new Form1())
             {
-                ComicInfo comic = new ComicInfo(new ReaderFolder(dir, "info.xml"));
-                Helpers.Open(form, comic);
+                ComicInfo comic = Helpers.OpenSample(form, Helpers.Sample());
                 ListView list = Helpers.Get<ListView>(form, "listViewPages");
                 int[] thumbnails = list.Items.Cast<ListViewItem>().Select(i => i.ImageIndex).ToArray();
 
@@ -88,11 +85,9 @@ namespace ComicsEditor.Tests
         [Fact]
         public void AddEmptyAppendsAPageWithNoImageAndSelectsIt()
         {
-            string dir = Helpers.Sample();
             using (Form1 form = new Form1())
             {
-                ComicInfo comic = new ComicInfo(new ReaderFolder(dir, "info.xml"));
-                Helpers.Open(form, comic);
+                ComicInfo comic = Helpers.OpenSample(form, Helpers.Sample());
                 Helpers.Select(form, 0);
 
                 Helpers.Click(form, "addEmptyToolStripMenuItem_Click");
@@ -110,10 +105,9 @@ namespace ComicsEditor.Tests
         [Fact]
         public void ZoomButtonsAndScaleBoxDrawThePageAtTheirScale()
         {
-            string dir = Helpers.Sample();
             using (Form1 form = new Form1())
             {
-                Helpers.Open(form, new ComicInfo(new ReaderFolder(dir, "info.xml")));
+                Helpers.OpenSample(form, Helpers.Sample());
                 Helpers.Select(form, 0);
                 PageEditor editor = Helpers.Get<PageEditor>(form, "pageEditor");
                 ToolStripComboBox box = Helpers.Get<ToolStripComboBox>(form, "toolStripComboBoxScale");

@@ -112,6 +112,16 @@ namespace ComicsEditor.Tests
             WaitThumbnails(form);
         }
 
+        /// <summary>
+        /// Opens the description of a Sample folder in the form, as File > Open Xml does.
+        /// </summary>
+        public static ComicInfo OpenSample(Form1 form, string dir)
+        {
+            ComicInfo comicInfo = new ComicInfo(new ReaderFolder(dir, "info.xml"));
+            Open(form, comicInfo);
+            return comicInfo;
+        }
+
         public static void WaitThumbnails(Form1 form)
         {
             ListView list = Get<ListView>(form, "listViewPages");

@@ -16,6 +16,7 @@ namespace ComicsEditor {
 		IArchive archive;
 		SortedList<string, IArchiveEntry> files;
 		SortedList<string, IArchiveEntry> images;
+		static readonly object cacheLock = new object();
 
 		public ReaderPackage(string PackageName) {
 			this.PackageName = PackageName;
@@ -62,9 +63,10 @@ namespace ComicsEditor {
 		/// SHA-256 name, so identical content shares one cache file.
 		/// </summary>
 		public Stream GetStream(string key) {
-			// One lock per reader: the preview thread and the page view read entries at the same
-			// time, and both would write and move the same temporary file.
-			lock (files) {
+			// Every reader writes through the same temporary file in the cache, and the preview
+			// threads (also one still finishing a closed comic) read entries while the page view
+			// does, so one lock serves them all.
+			lock (cacheLock) {
 				string tempName = ComicInfo.CachePath + Path.DirectorySeparatorChar + "temp_package";
 				HashAlgorithm hashAlgorithm = new SHA256Managed();
 				using (FileStream tempFile = File.Open(tempName, FileMode.Create, FileAccess.Write, FileShare.Read))

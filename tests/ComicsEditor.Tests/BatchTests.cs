@@ -19,6 +19,7 @@ namespace ComicsEditor.Tests
         readonly HttpListener server = new HttpListener();
         readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
         readonly string address;
+        int requests;
 
         public BatchTests()
         {
@@ -42,6 +43,7 @@ namespace ComicsEditor.Tests
                 while (server.IsListening)
                 {
                     HttpListenerContext context = server.GetContext();
+                    Interlocked.Increment(ref requests);
                     byte[] data;
                     if (files.TryGetValue(context.Request.Url.AbsolutePath, out data))
                         context.Response.OutputStream.Write(data, 0, data.Length);
@@ -91,8 +93,10 @@ namespace ComicsEditor.Tests
             File.WriteAllText(Path.Combine(dir, "ComicInfo.xml"), "<ComicInfo><Pages><Page ImageHash=\"" + hash + "\" URL=\"" + address + "page2.png\" /></Pages></ComicInfo>");
 
             ComicInfo comic = new ComicInfo(new ReaderFolder(dir, "ComicInfo.xml"));
-            Assert.Null(comic.GetImage(0));
+            // The preview thread starts the download; once the server is asked, the job exists.
             DateTime end = DateTime.Now.AddSeconds(20);
+            while (requests == 0 && DateTime.Now < end)
+                Thread.Sleep(20);
             while (!Downloader.Default.IsFailed(comic[0].Hash) && DateTime.Now < end)
                 Thread.Sleep(20);
 

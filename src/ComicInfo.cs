@@ -423,7 +423,7 @@ namespace ComicsEditor
 						// Fits the image inside 100x150 keeping its aspect; e.g. a 1000x2000 page
 						// gives w = 1000*150/2000 = 75, h = 150, drawn at x offset 12.
 						if (img.Height * w > img.Width * h) w = img.Width * h / img.Height;
-						if (img.Width * h < img.Height * w) h = img.Height * w / img.Width;
+						if (img.Width * h > img.Height * w) h = img.Height * w / img.Width;
 						gfx.DrawImage(img, (100 - w) / 2, (150 - h) / 2, w, h);
 						pageInfo.Preview = bmp;
 

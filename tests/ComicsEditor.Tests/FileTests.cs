@@ -31,7 +31,12 @@ namespace ComicsEditor.Tests
                 Assert.Equal(new Point(20, 30), comic[0].Texts.Single().Position);
                 Assert.Equal("Hi", comic[0].Texts[0].Formatted.Value);
                 Assert.Equal(new[] { "Cover 1", "Page 1", "Page 2" }, Helpers.Get<ListView>(form, "listViewPages").Items.Cast<ListViewItem>().Select(i => i.Text));
-                Assert.Equal(3, Helpers.Get<ImageList>(form, "imageListPreview").Images.Count);
+                ImageList previews = Helpers.Get<ImageList>(form, "imageListPreview");
+                Assert.Equal(3, previews.Images.Count);
+                // c.png is 80x60: its thumbnail is 100x75, centred with white rows above and below.
+                Bitmap wide = (Bitmap)previews.Images[Helpers.Get<ListView>(form, "listViewPages").Items[2].ImageIndex];
+                Assert.Equal(Color.White.ToArgb(), wide.GetPixel(0, 30).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), wide.GetPixel(10, 60).ToArgb());
             }
         }
 

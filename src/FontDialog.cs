@@ -104,6 +104,9 @@ namespace ComicsEditor
                         foreach (TextSpan s in t.Formatted[i])
                         {
                             string embed = s.Embedded ? "<embed curves>" : "";
+                            if (embed == "")
+                                if (comicInfo.Fonts.ContainsKey(s.FontName) || comicInfo.Fonts.ContainsKey(s.FontFamily))
+                                    embed = "<embed font file>";
 
                             int j = 0;
                             while (j < this.fonts.Count && (this.fonts[j].FontName != s.FontFamily || this.fonts[j].EmbedCurrent != embed)) j++;

@@ -34,6 +34,17 @@ namespace ComicsEditor.Tests
             }
 
             Assert.Equal(new[] { "DejaVu Sans" }, comic.Fonts.Keys);
+
+            // Opened again, the dialog shows the font as embedded, and OK keeps it.
+            using (FontDialog dialog = new FontDialog())
+            {
+                dialog.Show();
+                dialog.ComicInfo = comic;
+                Assert.Equal("<embed font file>", Helpers.Get<DataGridView>(dialog, "dataGridView1").Rows[0].Cells[1].Value);
+                Helpers.Click(dialog, "buttonOK_Click");
+            }
+
+            Assert.Equal(new[] { "DejaVu Sans" }, comic.Fonts.Keys);
             string output = Helpers.TempDir();
             comic.Save(new WriterFolder(output));
             Assert.Contains("<Font Name=\"DejaVu Sans\" Key=\"fonts/DejaVuSans.ttf\" />", File.ReadAllText(Path.Combine(output, "ComicInfo.xml")));

@@ -73,13 +73,7 @@ namespace ComicsEditor
                         for (int i = 0; i < t.Formatted.Count; i++)
                             foreach (TextSpan s in t.Formatted[i])
                             {
-                                // Curve embedding comes from the span; otherwise a span counts as
-                                // file-embedded when either its font name or family is already in
-                                // the font table.
-                                string embed = s.Embedded ? "<embed curves>" : "";
-                                if (embed == "")
-                                    if (comicInfo.Fonts.ContainsKey(s.FontName) || comicInfo.Fonts.ContainsKey(s.FontFamily))
-                                        embed = "<embed font file>";
+                                string embed = GetEmbed(s);
 
                                 int j = 0;
                                 while (j < fonts.Count && (fonts[j].FontName != s.FontFamily || fonts[j].Embed != embed)) j++;
@@ -88,6 +82,20 @@ namespace ComicsEditor
                             }
                 dataGridView1.DataSource = fonts;
             }
+        }
+
+        /// <summary>
+        /// Curve embedding comes from the span; otherwise a span counts as file-embedded when either
+        /// its font name or family is already in the font table. The rows are built and found again
+        /// with this one value.
+        /// </summary>
+        private string GetEmbed(TextSpan s)
+        {
+            string embed = s.Embedded ? "<embed curves>" : "";
+            if (embed == "")
+                if (comicInfo.Fonts.ContainsKey(s.FontName) || comicInfo.Fonts.ContainsKey(s.FontFamily))
+                    embed = "<embed font file>";
+            return embed;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
@@ -103,10 +111,7 @@ namespace ComicsEditor
                     for (int i = 0; i < t.Formatted.Count; i++)
                         foreach (TextSpan s in t.Formatted[i])
                         {
-                            string embed = s.Embedded ? "<embed curves>" : "";
-                            if (embed == "")
-                                if (comicInfo.Fonts.ContainsKey(s.FontName) || comicInfo.Fonts.ContainsKey(s.FontFamily))
-                                    embed = "<embed font file>";
+                            string embed = GetEmbed(s);
 
                             int j = 0;
                             while (j < this.fonts.Count && (this.fonts[j].FontName != s.FontFamily || this.fonts[j].EmbedCurrent != embed)) j++;

@@ -86,9 +86,7 @@ namespace ComicsEditor
 		/// </summary>
 		public ComicInfo()
 		{
-			threadPreview = new Thread(LoadPreviews);
-			threadPreview.IsBackground = true;
-			threadPreview.Start();
+			StartPreviews();
 		}
 
 		/// <summary>
@@ -229,6 +227,11 @@ namespace ComicsEditor
 				queuePreview.Enqueue(pageInfo);
 			}
 
+			StartPreviews();
+		}
+
+		private void StartPreviews()
+		{
 			threadPreview = new Thread(LoadPreviews);
 			threadPreview.IsBackground = true;
 			threadPreview.Start();

@@ -238,12 +238,13 @@ namespace ComicsEditor
 		}
 
 		/// <summary>
-		/// Only raises the stop flag; the thread checks it after its next wake-up, so it may stay
-		/// blocked on the event until another page is queued.
+		/// Raises the stop flag and wakes the thread, which ends once the pages already queued are
+		/// done.
 		/// </summary>
 		public void Close()
 		{
 			signalPreview = true;
+			eventPreview.Set();
 		}
 
 		public int Count { get { return pages.Count; } }
@@ -338,7 +339,10 @@ namespace ComicsEditor
 					// A page queued twice is skipped once its preview exists; UpdatePreview clears
 					// Preview first so the page is rebuilt.
 					if (pageInfo != null && pageInfo.Preview == null)
-						LoadImage(pageInfo, true);
+					{
+						Image img = LoadImage(pageInfo, true);
+						if (img != null) img.Dispose();
+					}
 				}
 				while (pageInfo != null);
 
@@ -414,7 +418,12 @@ namespace ComicsEditor
 						s.Position = 0;
 					}
 
-					Image img = Image.FromStream(s);
+					// The image reads its stream for as long as it lives, so it gets a copy that
+					// outlives the file.
+					MemoryStream copy = new MemoryStream();
+					s.CopyTo(copy);
+					copy.Position = 0;
+					Image img = Image.FromStream(copy);
 
 					if (pageInfo.Preview == null)
 					{
@@ -428,6 +437,7 @@ namespace ComicsEditor
 						if (img.Height * w > img.Width * h) w = img.Width * h / img.Height;
 						if (img.Width * h > img.Height * w) h = img.Height * w / img.Width;
 						gfx.DrawImage(img, (100 - w) / 2, (150 - h) / 2, w, h);
+						gfx.Dispose();
 						pageInfo.Preview = bmp;
 
 						lock (loadedPreviews)
@@ -565,13 +575,13 @@ namespace ComicsEditor
 					sb.AppendFormat(" URL=\"{0}\"", XmlEncode(pages[i].URL));
 
 				if (pages[i].Type != "")
-					sb.AppendFormat(" Type=\"{0}\"", pages[i].Type);
+					sb.AppendFormat(" Type=\"{0}\"", XmlEncode(pages[i].Type));
 
 				if (pages[i].DoublePage)
 					sb.Append(" DoublePage=\"true\"");
 
 				if (pages[i].Date != "")
-					sb.AppendFormat(" Date=\"{0}\"", pages[i].Date);
+					sb.AppendFormat(" Date=\"{0}\"", XmlEncode(pages[i].Date));
 
 				sb.Append(">\n");
 

@@ -70,9 +70,9 @@ namespace ComicsEditor
             {
                 if (!Directory.Exists(ComicInfo.CachePath)) Directory.CreateDirectory(ComicInfo.CachePath);
                 j = new DownloadJob(Url, Hash, ComicInfo.CachePath + Path.DirectorySeparatorChar + key);
-                Jobs.Add(key, j);
                 // A file already in the cache with a matching hash counts as complete and is not
-                // downloaded again.
+                // downloaded again. The job is listed only once that check is done, so a file that
+                // cannot be read leaves no job that is never queued.
                 if (File.Exists(j.FileName))
                 {
                     using (FileStream f = File.Open(j.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -80,6 +80,7 @@ namespace ComicsEditor
                         j.Complete = CheckStream(f, Hash);
                     }
                 }
+                Jobs.Add(key, j);
                 if (!j.Complete)
                 {
                     lock (queue) { queue.Enqueue(j); }
@@ -155,32 +156,36 @@ namespace ComicsEditor
                 }
                 if (j != null)
                 {
-                    // FileMode.Create truncates any partial file left by an earlier attempt.
-                    using (FileStream f = File.Open(j.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Read))
+                    FileStream f = null;
+                    try
                     {
-                        try
+                        // FileMode.Create truncates any partial file left by an earlier attempt. A
+                        // file that cannot be opened counts as a failed attempt.
+                        f = File.Open(j.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
+                        DownloadToStream(j.Url, f);
+                        f.Position = 0;
+                        if (!CheckStream(f, j.Hash)) throw new Exception();
+                        j.Complete = true;
+                    } catch
+                    {
+                        // Nothing that failed its hash stays under the hash's name, where
+                        // ComicInfo would take it for the page.
+                        if (f != null) f.SetLength(0);
+                        // Retries is changed under the queue lock because Download also resets
+                        // it from another thread.
+                        lock (queue)
                         {
-                            DownloadToStream(j.Url, f);
-                            f.Position = 0;
-                            if (!CheckStream(f, j.Hash)) throw new Exception();
-                            j.Complete = true;
-                        } catch
-                        {
-                            // Nothing that failed its hash stays under the hash's name, where
-                            // ComicInfo would take it for the page.
-                            f.SetLength(0);
-                            // Retries is changed under the queue lock because Download also resets
-                            // it from another thread.
-                            lock (queue)
+                            j.Retries--;
+                            if (j.Retries > 0)
                             {
-                                j.Retries--;
-                                if (j.Retries > 0)
-                                {
-                                    queue.Enqueue(j);
-                                    queueUpdate.Set();
-                                }
+                                queue.Enqueue(j);
+                                queueUpdate.Set();
                             }
                         }
+                    }
+                    finally
+                    {
+                        if (f != null) f.Close();
                     }
                 }
                 else
@@ -198,16 +203,16 @@ namespace ComicsEditor
         {
             WebRequest request = WebRequest.Create(Url);
             request.Proxy = WebRequest.DefaultWebProxy;
-            WebResponse response = request.GetResponse();
-            Stream dataStream = response.GetResponseStream();
-            byte[] buffer = new byte[64 * 1024];
-            int count;
-            while ((count = dataStream.Read(buffer, 0, 64*1024)) != 0)
+            using (WebResponse response = request.GetResponse())
+            using (Stream dataStream = response.GetResponseStream())
             {
-                targetStream.Write(buffer, 0, count);
+                byte[] buffer = new byte[64 * 1024];
+                int count;
+                while ((count = dataStream.Read(buffer, 0, 64*1024)) != 0)
+                {
+                    targetStream.Write(buffer, 0, count);
+                }
             }
-            dataStream.Close();
-            response.Close();
         }
     }
 }

@@ -355,16 +355,20 @@ namespace ComicsEditor
 
         private void toolStripButtonMetadata_Click(object sender, EventArgs e)
         {
-            MetadataDialog metadataDialog = new MetadataDialog();
-            metadataDialog.ComicInfo = comicInfo;
-            metadataDialog.ShowDialog();
+            using (MetadataDialog metadataDialog = new MetadataDialog())
+            {
+                metadataDialog.ComicInfo = comicInfo;
+                metadataDialog.ShowDialog();
+            }
         }
 
         private void batchToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            BatchDialog batchDialog = new BatchDialog();
-            batchDialog.ComicInfo = comicInfo;
-            batchDialog.ShowDialog(this);
+            using (BatchDialog batchDialog = new BatchDialog())
+            {
+                batchDialog.ComicInfo = comicInfo;
+                batchDialog.ShowDialog(this);
+            }
 
             // The batch dialog may change page data, so the page panel is bound again to show it.
             if (pageInfo != null)

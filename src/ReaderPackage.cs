@@ -47,7 +47,7 @@ namespace ComicsEditor {
 				StringBuilder info = new StringBuilder();
 				info.Append("<?xml version=\"1.0\"?>\n");
 				info.Append("<ComicInfo>\n");
-				info.AppendFormat("<PageCount>{0}</PageCount>\n", files.Count);
+				info.AppendFormat("<PageCount>{0}</PageCount>\n", images.Count);
 				info.Append("<Pages>\n");
 				for (int i = 0; i < images.Count; i++)
 					info.AppendFormat("<Page Image=\"{0}\" ImageSize=\"{1}\" Key=\"{2}\" />\n",

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Text;
+using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
 namespace ComicsEditor
@@ -458,9 +459,9 @@ namespace ComicsEditor
 
 		/// <summary>
 		/// Returns false for a missing key or unreadable stream, which the constructor treats as a
-		/// font not embedded.
+		/// font not embedded. The font data stays pinned, since the collection reads it from there.
 		/// </summary>
-		private unsafe bool LoadFont(FontInfo fontInfo)
+		private bool LoadFont(FontInfo fontInfo)
 		{
 			try
 			{
@@ -470,8 +471,7 @@ namespace ComicsEditor
 					data = new byte[s.Length];
 					s.Read(data, 0, data.Length);
 				}
-				fixed (byte* pFontData = data)
-					FontInfo.EmbeddedFonts.AddMemoryFont((IntPtr)pFontData, data.Length);
+				FontInfo.EmbeddedFonts.AddMemoryFont(GCHandle.Alloc(data, GCHandleType.Pinned).AddrOfPinnedObject(), data.Length);
 				return true;
 			}
 			catch

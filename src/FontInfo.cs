@@ -2,6 +2,7 @@ using System;
 using ComicsEditor.Properties;
 using System.Drawing.Text;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Xml.XPath;
 
 namespace ComicsEditor
@@ -17,6 +18,11 @@ namespace ComicsEditor
 
         public static readonly FontFamily FontResourceComic;
 
+        /// <summary>
+        /// Kept for the program's lifetime, since its families are only valid while it lives.
+        /// </summary>
+        static readonly PrivateFontCollection FRC = new PrivateFontCollection();
+
         public string Name;
         public string FileName;
         public string Key;
@@ -28,14 +34,13 @@ namespace ComicsEditor
         }
 
         /// <summary>
-        /// Loads the embedded comic font from resource bytes. The array is pinned only while
-        /// AddMemoryFont runs.
+        /// Loads the embedded comic font from resource bytes. The array stays pinned, because the
+        /// collection reads the font from that memory for as long as it is used.
         /// </summary>
-        static unsafe FontInfo()
+        static FontInfo()
         {
-            PrivateFontCollection FRC = new PrivateFontCollection();
             byte[] b = Properties.Resources.animeace2_reg;
-            fixed (byte* f = b) FRC.AddMemoryFont((IntPtr)f, b.Length);
+            FRC.AddMemoryFont(GCHandle.Alloc(b, GCHandleType.Pinned).AddrOfPinnedObject(), b.Length);
             FontResourceComic  = FRC.Families[0];
             Comic = FontResourceComic;
         }

@@ -308,9 +308,9 @@ namespace ComicsEditor {
       var sb = new StringBuilder();
       sb.Append("<TextArea");
       if (Type != "") {
-        sb.AppendFormat(" Type=\"{0}\"", Type);
+        sb.AppendFormat(" Type=\"{0}\"", ComicInfo.XmlEncode(Type));
       }
-      sb.AppendFormat(" font-family=\"{0}\"", fontName);
+      sb.AppendFormat(" font-family=\"{0}\"", ComicInfo.XmlEncode(fontName));
       sb.AppendFormat(" font-size=\"{0}\"", Svg.FloatToString(fontSize));
       if (bold) sb.Append(" font-weight=\"bold\"");
       if (italic) sb.Append(" font-style=\"italic\"");
@@ -325,7 +325,7 @@ namespace ComicsEditor {
       // for horizontal text, "middle" for vertical text.
       if (baseline != "alphabetic" || vertical) {
         if (baseline != "middle" || !vertical) {
-          sb.AppendFormat(" dominant-baseline=\"{0}\"", baseline);
+          sb.AppendFormat(" dominant-baseline=\"{0}\"", ComicInfo.XmlEncode(baseline));
         }
       }
       if (alignment == StringAlignment.Center){

@@ -414,6 +414,8 @@ namespace ComicsEditor
 			}
 			
 			g.Transform = old;
+			old.Dispose();
+			m.Dispose();
 		}
 
 
@@ -431,9 +433,9 @@ namespace ComicsEditor
 			
 			FontFamily fontFamily = null;
 
-			// This switch reads textInfo.fontFamily, not the mapped name. Generic family names
-			// pick the FontInfo families.
-			switch (textInfo.fontFamily.ToLower())
+			// This switch reads the mapped name when there is one. Generic family names pick the
+			// FontInfo families.
+			switch (font.ToLower())
 			{
 				case "comic": fontFamily = FontInfo.Comic; break;
 				
@@ -480,7 +482,7 @@ namespace ComicsEditor
 				
 				// This font is built only to see whether the family supports the style. If it
 				// throws, Comic is used instead.
-				new Font(fontFamily, size, textInfo.fontStyle | textInfo.fontWeight, GraphicsUnit.Pixel);
+				new Font(fontFamily, size, textInfo.fontStyle | textInfo.fontWeight, GraphicsUnit.Pixel).Dispose();
 			}
 			catch
 			{
@@ -545,6 +547,7 @@ namespace ComicsEditor
 			path = new GraphicsPath();
 			path.AddString(text, fontFamily, (int) f.Style, f.Size, position, format);
 			path.FillMode = FillMode.Winding;
+			f.Dispose();
 			
 			box.Location = position;
 			

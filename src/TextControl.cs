@@ -76,7 +76,9 @@ namespace ComicsEditor
 			this.text = text;
 
 			// Calling each handler with text already set pushes the panel's current settings onto
-			// the new block, so it starts with the last used style.
+			// the new block, so it starts with the last used style. A selection left from the
+			// previous block is dropped first, so they set the block's defaults, not a range.
+			textBox.SelectionLength = 0;
 			checkBoxFill_CheckedChanged(null, null);
 			checkBoxStroke_CheckedChanged(null, null);
 			comboFontName_SelectedIndexChanged(null, null);
@@ -519,9 +521,11 @@ namespace ComicsEditor
 
 		private void toolStripButtonFonts_Click(object sender, EventArgs e)
 		{
-			FontDialog fontDialog = new FontDialog();
-			fontDialog.ComicInfo = pageInfo.ComicInfo;
-			fontDialog.ShowDialog();
+			using(FontDialog fontDialog = new FontDialog())
+			{
+				fontDialog.ComicInfo = pageInfo.ComicInfo;
+				fontDialog.ShowDialog();
+			}
 			// The page is marked changed regardless of the dialog result.
 			pageInfo.Page.Changed = true;
 			pageEditor.UpdatePage();

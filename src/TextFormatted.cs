@@ -133,17 +133,22 @@ namespace ComicsEditor {
 		/// <summary>
 		/// Sets one property over a range: the first entry gets the value only if it differs from
 		/// what precedes the range, the rest are cleared to inherit, and the character after the
-		/// range is pinned back to the old value when it inherited.
+		/// range is pinned to the value it had, which may come from inside the range, when it
+		/// inherited.
 		/// </summary>
 		private void setList<T>(List<T> list, int start, int length, T prev, T value) {
 			int i = 0;
+			// the value in effect at the end of the range, before it changes
+			T end = prev;
+			for (int j = start; j < start + length; j++)
+				if (list[j] != null) end = list[j];
+			// keep it after the range
+			if (start + length < list.Count && list[start + length] == null) {
+				list[start + length] = end;
+			}
 			// add value to start of list
 			if (!prev.Equals(value)) {
 				list[start] = value;
-				// add prev to end of value
-				if (start + length < list.Count && list[start + length] == null) {
-					list[start + length] = prev;
-				}
 				i++;
 			}
 			for (; i < length; i++) {
@@ -417,7 +422,8 @@ namespace ComicsEditor {
 						span = line.GetEnumerator();
 					}
 				}
-				if (i > previousI) {
+				// An empty line still gets its text element, as Rebuild gave it a line.
+				if (i > previousI || (i == previousI && drawSpan)) {
 					if (needClosetspan) {
 						result.Append("<text");
 						result.AppendFormat(" x=\"{0}\"", Svg.FloatToString(line.Position.X));
@@ -433,7 +439,7 @@ namespace ComicsEditor {
 					}
 					StringBuilder attribute = new StringBuilder();
 					if (fontName != fontName2) {
-						attribute.AppendFormat(" font-family=\"{0}\"", fontName2);
+						attribute.AppendFormat(" font-family=\"{0}\"", ComicInfo.XmlEncode(fontName2));
 					}
 					if (fontSize != fontSize2) {
 						attribute.AppendFormat(" font-size=\"{0}\"", Svg.FloatToString(fontSize2));

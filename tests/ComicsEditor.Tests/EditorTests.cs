@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.XPath;
 using Xunit;
 
 namespace ComicsEditor.Tests
@@ -140,12 +141,29 @@ namespace ComicsEditor.Tests
                 Helpers.Get<NumericUpDown>(texts, "numericFontSize").Value = 20;
                 Assert.Equal(20f, text.Formatted.GetFontSize(1));
                 Assert.NotEqual(20f, text.Formatted.GetFontSize(2));
+                // A range over that change leaves the characters after it as they were.
+                box.Select(1, 2);
+                Helpers.Get<NumericUpDown>(texts, "numericFontSize").Value = 30;
+                Assert.Equal(text.FontSize, text.Formatted.GetFontSize(3));
                 Assert.Contains("<tspan font-size=", comic.ToXml());
 
                 Assert.True(text.Test(new Point(22, 47)));
                 Helpers.Mouse(editor, new Point(22, 47), new Point(27, 50), new Point(32, 52));
                 Assert.Equal(new Point(30, 55), text.Position);
 
+                // A blank line between two lines is saved and read back.
+                box.Text = "Hi\r\n\r\nthere";
+                XPathNavigator saved = new XPathDocument(new System.IO.StringReader(text.ToXml())).CreateNavigator();
+                Assert.Equal("Hi\r\n\r\nthere", new Text(new Page(100, 100), saved.SelectSingleNode("TextArea")).Formatted.Value);
+
+                // A new area takes the panel's style as its own, not over a range left selected.
+                box.Select(0, 2);
+                check(texts, "toolStripButtonTextWrite");
+                Helpers.Mouse(editor, new Point(60, 80));
+                Assert.Equal(30f, comic[1].Texts[1].FontSize);
+
+                Helpers.Click(texts, "buttonDelete_Click");
+                Assert.Same(text, comic[1].Texts.Single());
                 Helpers.Click(texts, "buttonDelete_Click");
                 Assert.Empty(comic[1].Texts);
                 Assert.False(box.Enabled);

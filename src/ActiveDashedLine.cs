@@ -30,12 +30,14 @@ namespace ComicsEditor
         {
             // Handles are shown and hidden together with the line.
             base.Show();
+            Line.Show();
             Start.Show();
             End.Show();
         }
         public override void Hide()
         {
             base.Hide();
+            Line.Hide();
             Start.Hide();
             End.Hide();
         }

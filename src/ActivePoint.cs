@@ -43,8 +43,8 @@ namespace ComicsEditor
 			// The 6x6 square is shifted back by 3 on each axis so it is centred on the transformed
 			// point.
 			Rectangle r1 = new Rectangle((int) r.X - 3, (int) r.Y - 3, (int) r.Width, (int) r.Height);
-			Graphics.FillRectangle(new SolidBrush(Color.White), r1);
-			Graphics.DrawRectangle(new Pen(Color.Black), r1.X + 1, r1.Y + 1, r1.Width - 2, r1.Height - 2);
+			Graphics.FillRectangle(Brushes.White, r1);
+			Graphics.DrawRectangle(Pens.Black, r1.X + 1, r1.Y + 1, r1.Width - 2, r1.Height - 2);
 		}
 
 		/// <summary>

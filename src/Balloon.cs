@@ -40,7 +40,7 @@ namespace ComicsEditor
         public double CurveSmooth
         {
             get { return curveSmooth; }
-            set { curveSmooth = value; path = null; Page.Changed = true; }
+            set { curveSmooth = value; if (contour != null) path = null; Page.Changed = true; }
         }
         /// <summary>
         /// Contour points skipped between curve control points; smaller values follow the outline
@@ -50,7 +50,7 @@ namespace ComicsEditor
         public int CurveStep
         {
             get { return curveStep; }
-            set { curveStep = value; path = null; Page.Changed = true; }
+            set { curveStep = value; if (contour != null) path = null; Page.Changed = true; }
         }
         Brush fill = new SolidBrush(Color.White);
         public Brush Fill
@@ -119,6 +119,7 @@ namespace ComicsEditor
                 tr.Transform(Page.GetTransform(Point.Empty));
                 Graphics.DrawPath(DashedLine.penEven, tr);
                 Graphics.DrawPath(DashedLine.penOdd, tr);
+                tr.Dispose();
             }
         }
         /// <summary>
@@ -149,9 +150,10 @@ namespace ComicsEditor
             // Calculate sharp points
             List<int> indexes = new List<int>();
             int index = Int32.MaxValue;
-            // Prime the search with the last 5 points so a corner straddling index 0 is found
-            // once.
-            for (i = -5; i < 0; i++)
+            // Prime the search with the last 6 points (all of a shorter outline), as far back as a
+            // corner can still be pending when the loop below ends, so a corner straddling index 0
+            // is found once.
+            for (i = -Math.Min(6, curves.Length); i < 0; i++)
             {
                 if (curves[(i+curves.Length)%curves.Length] < curveSmooth)
                 {

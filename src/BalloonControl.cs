@@ -278,6 +278,9 @@ namespace ComicsEditor
                 // no longer refers to it.
                 pageInfo.Balloons[i].Dispose();
                 pageInfo.Balloons.RemoveAt(i);
+                // The disposed balloon is no longer current, so selecting the next one does not
+                // end its edit.
+                balloon = null;
                 // List box entries and pageInfo.Balloons must stay index-aligned; every lookup
                 // here uses the list index directly.
                 listBoxBalloons.Items.RemoveAt(i);

@@ -108,10 +108,11 @@ namespace ComicsEditor
       ++max.X; if (max.X > this.Page.Width - 1) max.X = this.Page.Width - 1;
       ++max.Y; if (max.Y > this.Page.Height - 1) max.Y = this.Page.Height - 1;
 
-      // The outer flood starts just outside the box and moves only along axis directions; any
-      // filled pixel it touches becomes 2, a border pixel, while holes inside the region stay
+      // The outer flood starts just left of the box's corner, so that a box clamped to the page's
+      // top-left corner still has a neighbour on the page, and moves only along axis directions;
+      // any filled pixel it touches becomes 2, a border pixel, while holes inside the region stay
       // unreached and produce no contour.
-      stack.Enqueue(new Point(min.X - 1, min.Y - 1));
+      stack.Enqueue(new Point(min.X - 1, min.Y));
       while (stack.Count > 0)
       {
         var point1 = stack.Dequeue();

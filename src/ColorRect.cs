@@ -39,7 +39,8 @@ namespace ComicsEditor {
 			// and does not go past it.
 			RectangleF output = new RectangleF(Page.Transform(Rectangle.Location), Page.Transform(new Size(Rectangle.Width - 1, Rectangle.Height - 1)));
 			if (Body != Color.Empty)
-				Graphics.FillRectangle(new SolidBrush(Body), output);
+				using (Brush brush = new SolidBrush(Body))
+					Graphics.FillRectangle(brush, output);
 			if (pen != null) {
 				// Strict truncates to whole screen pixels for a sharp outline.
 				if (Strict) {

@@ -137,6 +137,9 @@ namespace ComicsEditor {
 				pageInfo.Frames[index].Dispose();
 				pageInfo.Frames.RemoveAt(index);
 				listBoxFrames.Items.RemoveAt(index);
+				// The frames after it move up one place, so their labels are numbered again.
+				for (int i = index; i < listBoxFrames.Items.Count; i++)
+					listBoxFrames.Items[i] = (i + 1).ToString();
 				// When the last item was removed, selection moves back one; with 4 items and index
 				// 3 it becomes 2. An empty list gives -1.
 				if (index == listBoxFrames.Items.Count) index--;

@@ -73,14 +73,14 @@ namespace ComicsEditor {
 		}
 
 		/// <summary>
-		/// Hit-testing goes from the bottom of the drawing order up, so on overlap the object drawn
-		/// first wins. The instrument is tried last unless InstrumentOverride is set.
+		/// Hit-testing goes from the top of the drawing order down, so on overlap the object drawn
+		/// last, on top, wins. The instrument is tried last unless InstrumentOverride is set.
 		/// </summary>
 		public bool OnMouseDown(PointF point) {
 			Point p = Transform(point);
 			if (p.X < 0 || p.X >= Width || p.Y < 0 || p.Y >= Height) return false;
 			if (!InstrumentOverride)
-				for (int i = 0; i < Objects.Count; i++)
+				for (int i = Objects.Count - 1; i >= 0; i--)
 					if (Objects[i].Visible && Objects[i].Activate(p, out offsetActivate)) {
 						ActiveObject = Objects[i];
 						pointActivate = p;

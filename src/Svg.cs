@@ -242,9 +242,9 @@ namespace ComicsEditor
 
         private static Color parseRgb(string rgb)
         {
-            // Splitting on spaces, brackets and commas turns "rgb(1,2,3)" into rgb, 1, 2, 3. Any
-            // other colour form throws.
-            string[] color = rgb.Split(' ','(',',',')');
+            // Splitting on spaces, brackets and commas turns "rgb(1,2,3)" or "rgb(1, 2, 3)" into
+            // rgb, 1, 2, 3. Any other colour form throws.
+            string[] color = rgb.Split(new char[] { ' ', '(', ',', ')' }, StringSplitOptions.RemoveEmptyEntries);
             if (color[0] != "rgb")
                 throw new ArgumentException();
             return Color.FromArgb(int.Parse(color[1]), int.Parse(color[2]), int.Parse(color[3]));

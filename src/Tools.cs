@@ -11,14 +11,14 @@ namespace ComicsEditor {
 			this.Fill = Fill;
 		}
 		/// <summary>
-		/// Only solid brushes compare by colour; another brush type gives a null reference on the
-		/// cast.
+		/// Solid brushes compare by colour; any other brush only equals itself.
 		/// </summary>
 		public override bool Equals(object obj) {
 			Brush another = ((FillInfo)obj).Fill;
 			if (Fill == null && another == null) return true;
 			if (Fill != null && another == null) return false;
 			if (Fill == null && another != null) return false;
+			if (!(Fill is SolidBrush) || !(another is SolidBrush)) return Fill == another;
 			return (Fill as SolidBrush).Color == (another as SolidBrush).Color;
 		}
 		/// <summary>

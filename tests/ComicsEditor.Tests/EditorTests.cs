@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -46,6 +47,15 @@ namespace ComicsEditor.Tests
                 Assert.Equal(2, comic[0].Frames.Count);
                 Assert.Equal(1, list.SelectedIndex);
 
+                // Zoomed out, the handles overlap, and the corner drawn on top takes the drag.
+                ToolStripComboBox scale = Helpers.Get<ToolStripComboBox>(form, "toolStripComboBoxScale");
+                scale.Text = "25%";
+                Helpers.Click(form, "toolStripComboBoxScale_Validated");
+                Helpers.Mouse(editor, new Point(26, 36), new Point(28, 38));
+                Assert.Equal(new Rectangle(60, 80, 59, 79), comic[0].Frames[1].Rectangle);
+                scale.Text = "100%";
+                Helpers.Click(form, "toolStripComboBoxScale_Validated");
+
                 check(panels, "toolStripButtonFrameSelect");
                 Helpers.Mouse(editor, new Point(20, 20));
                 Assert.Equal(0, list.SelectedIndex);
@@ -53,15 +63,17 @@ namespace ComicsEditor.Tests
                 check(panels, "toolStripButtonFrameOrder");
                 Helpers.Mouse(editor, new Point(80, 100));
                 Helpers.Mouse(editor, new Point(20, 20));
-                Assert.Equal(new Rectangle(60, 80, 51, 71), comic[0].Frames[0].Rectangle);
+                Frame drawn = comic[0].Frames[0];
+                Assert.Equal(new Rectangle(60, 80, 59, 79), drawn.Rectangle);
                 Assert.Same(first, comic[0].Frames[1]);
 
                 check(panels, "toolStripButtonFrameSelect");
-                list.SelectedIndex = 1;
+                list.SelectedIndex = 0;
                 Helpers.Click(panels, "buttonDelete_Click");
-                Assert.DoesNotContain(first, comic[0].Frames);
-                Assert.DoesNotContain(first, comic[0].Page.Objects);
-                Assert.Contains("<Panels>\n<Panel x=\"60\" y=\"80\" width=\"51\" height=\"71\" />\n</Panels>", comic.ToXml());
+                Assert.Same(first, comic[0].Frames.Single());
+                Assert.DoesNotContain(drawn, comic[0].Page.Objects);
+                Assert.Equal(new[] { "1" }, list.Items.Cast<string>());
+                Assert.Contains("<Panels>\n<Panel x=\"10\" y=\"10\" width=\"50\" height=\"60\" />\n</Panels>", comic.ToXml());
             }
         }
 
@@ -70,7 +82,16 @@ namespace ComicsEditor.Tests
         {
             using (Form1 form = new Form1())
             {
-                ComicInfo comic = openPage(form, 1);
+                string dir = Helpers.Sample();
+                using (Bitmap corner = new Bitmap(80, 60))
+                using (Graphics g = Graphics.FromImage(corner))
+                {
+                    g.Clear(Color.Black);
+                    g.FillRectangle(Brushes.White, 1, 1, 30, 30);
+                    corner.Save(System.IO.Path.Combine(dir, "c.png"));
+                }
+                ComicInfo comic = Helpers.OpenSample(form, dir);
+                Helpers.Select(form, 1);
                 PageEditor editor = Helpers.Get<PageEditor>(form, "pageEditor");
                 BalloonControl balloons = Helpers.Get<BalloonControl>(form, "balloonControl");
                 check(form, "toolStripButtonBalloon");
@@ -107,10 +128,23 @@ namespace ComicsEditor.Tests
                 Assert.Equal(System.Math.PI / 2, balloon.CurveSmooth);
                 Assert.Equal(4, balloon.CurveStep);
                 Assert.Contains(" fill=\"none\" stroke=\"rgb(0,0,0)\" stroke-opacity=\"0.5\" stroke-width=\"3\" />", comic.ToXml());
+                // A square outline whose corner lies six points before its end keeps that corner.
+                List<Point> square = new List<Point>();
+                for (int k = 0; k < 160; k++)
+                    square.Add(k < 40 ? new Point(k, 0) : k < 80 ? new Point(40, k - 40) : k < 120 ? new Point(120 - k, 40) : new Point(0, 160 - k));
+                square.AddRange(square.GetRange(0, 6));
+                square.RemoveRange(0, 6);
+                Assert.StartsWith("<path d=\"M0 0c", new Balloon(new Page(50, 50), new Contour(square.ToArray())).ToXml());
 
                 Helpers.Click(balloons, "buttonDelete_Click");
                 Assert.Empty(comic[1].Balloons);
                 Assert.DoesNotContain(balloon, comic[1].Page.Objects);
+
+                // An area one pixel from the top and left edges is traced too.
+                Helpers.Select(form, 2);
+                check(balloons, "toolStripButtonBalloonFill");
+                Helpers.Mouse(editor, new Point(10, 10));
+                Assert.True(comic[2].Balloons.Single().Contains(new Point(20, 20)));
             }
         }
 

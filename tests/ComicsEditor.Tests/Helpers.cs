@@ -75,7 +75,7 @@ namespace ComicsEditor.Tests
 <Pages>
 <Page Image=""0"" Key=""a.png"" Type=""Cover"" ImageWidth=""120"" ImageHeight=""160"">
 <Panels><Panel x=""10"" y=""10"" width=""50"" height=""60"" /></Panels>
-<Graphics><path d=""M10 10l40 0l0 40l-40 0z"" fill=""rgb(255,255,255)"" stroke=""rgb(0,0,0)"" stroke-width=""2"" /></Graphics>
+<Graphics><path d=""M10 10l40 0l0 40l-40 0z"" fill=""rgb(255, 255, 255)"" stroke=""rgb(0,0,0)"" stroke-width=""2"" /></Graphics>
 <TextData><TextArea font-family=""serif"" font-size=""12"" fill=""rgb(0,0,0)"" transform=""translate(20,30)""><text x=""0"" y=""0"">Hi</text></TextArea></TextData>
 </Page>
 <Page Image=""1"" Key=""b.png"" />

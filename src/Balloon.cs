@@ -129,16 +129,16 @@ namespace ComicsEditor
         public void Rebuild()
         {
             int i, j;
-            // Clculate curves estimation
+            // Calculate curves estimation
             double[] curves = new double[contour.Count];
             for (i = 0; i < contour.Count; i++)
             {
-                Point im5 = contour[(i + 5) % contour.Count];
-                Point ip5 = contour[(i - 5 + contour.Count) % contour.Count];
-                double x1 = im5.X - contour[i].X;
-                double y1 = im5.Y - contour[i].Y;
-                double x2 = ip5.X - contour[i].X;
-                double y2 = ip5.Y - contour[i].Y;
+                Point ip5 = contour[(i + 5) % contour.Count];
+                Point im5 = contour[(i - 5 + contour.Count) % contour.Count];
+                double x1 = ip5.X - contour[i].X;
+                double y1 = ip5.Y - contour[i].Y;
+                double x2 = im5.X - contour[i].X;
+                double y2 = im5.Y - contour[i].Y;
                 double d1 = Math.Sqrt(x1 * x1 + y1 * y1);
                 double d2 = Math.Sqrt(x2 * x2 + y2 * y2);
                 double c = (x1 * x2 + y1 * y2) / d1 / d2;

@@ -50,9 +50,9 @@ namespace ComicsEditor
       // Cell states: 0 unvisited, 1 filled, -1 rejected colour, 2 filled border pixel, -2 outside
       // or already traced, 3 on the contour being traced.
       var map = new sbyte[this.Page.Height, this.Page.Width];
-      var stack = new Queue<Point>();
+      var queue = new Queue<Point>();
 
-      stack.Enqueue(point);
+      queue.Enqueue(point);
       // Marking on enqueue rather than on dequeue keeps a pixel from being queued twice.
       map[point.Y, point.X] = 1;
 
@@ -60,9 +60,9 @@ namespace ComicsEditor
       var min = new Point(this.Page.Width - 1, this.Page.Height - 1);
       var max = new Point(0, 0);
 
-      while (stack.Count > 0)
+      while (queue.Count > 0)
       {
-        var point1 = stack.Dequeue();
+        var point1 = queue.Dequeue();
 
         for (var dir = 0; dir < 8; dir++)
         {
@@ -83,7 +83,7 @@ namespace ComicsEditor
                   (Math.Abs(color1.G - color.G) < this.Threshold) &&
                   (Math.Abs(color1.B - color.B) < this.Threshold))
               {
-                stack.Enqueue(point2);
+                queue.Enqueue(point2);
 
                 map[point2.Y, point2.X] = 1;
 
@@ -112,10 +112,10 @@ namespace ComicsEditor
       // top-left corner still has a neighbour on the page, and moves only along axis directions;
       // any filled pixel it touches becomes 2, a border pixel, while holes inside the region stay
       // unreached and produce no contour.
-      stack.Enqueue(new Point(min.X - 1, min.Y));
-      while (stack.Count > 0)
+      queue.Enqueue(new Point(min.X - 1, min.Y));
+      while (queue.Count > 0)
       {
-        var point1 = stack.Dequeue();
+        var point1 = queue.Dequeue();
 
         for (var dir = 0; dir < 8; dir += 2)
         {
@@ -136,7 +136,7 @@ namespace ComicsEditor
             }
             else
             {
-              stack.Enqueue(point2);
+              queue.Enqueue(point2);
               map[point2.Y, point2.X] = -2;
             }
           }

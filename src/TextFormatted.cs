@@ -290,7 +290,7 @@ namespace ComicsEditor {
 				}
 				// An empty span is still emitted at a line break, so a blank line or empty text
 				// keeps a line with a font height.
-				if (i > previousI || (i == previousI && drawSpan != false)) {
+				if (i > previousI || (i == previousI && drawSpan)) {
 					TextInfo info;
 					info.preserveWS = false;
 					info.fill = fillInfo.Fill;
@@ -412,19 +412,19 @@ namespace ComicsEditor {
 				if (!drawSpan && this.fontName[i] == null && this.fontSize[i] == null && this.bold[i] == null && this.italic[i] == null && fill[i] == null && stroke[i] == null) {
 					continue;
 				}
-				bool needClosetspan = false;
-				bool needClosetext = false;
-				if (i > previousI || (i == previousI && drawSpan != false)) {
+				bool openText = false;
+				bool closeTspan = false;
+				if (i > previousI || (i == previousI && drawSpan)) {
 					if (line == null) {
 						line = lines[lineIterator];
 						lineIterator++;
-						needClosetspan = true;
+						openText = true;
 						span = line.GetEnumerator();
 					}
 				}
 				// An empty line still gets its text element, as Rebuild gave it a line.
 				if (i > previousI || (i == previousI && drawSpan)) {
-					if (needClosetspan) {
+					if (openText) {
 						result.Append("<text");
 						result.AppendFormat(" x=\"{0}\"", Svg.FloatToString(line.Position.X));
 						result.AppendFormat(" y=\"{0}\"", Svg.FloatToString(line.Position.Y));
@@ -491,12 +491,12 @@ namespace ComicsEditor {
 					}
 					// The first segment's formatting goes on the text element itself and becomes
 					// the baseline; later segments need a tspan only if something differs.
-					if (needClosetspan) {
+					if (openText) {
 						result.Append(attribute.ToString());
 						result.Append(">");
 						if (attribute2.Length > 0) {
 							result.AppendFormat("<tspan{0}>", attribute2.ToString());
-							needClosetext = true;
+							closeTspan = true;
 						}
 						fontName = fontName2;
 						fontSize = fontSize2;
@@ -506,11 +506,11 @@ namespace ComicsEditor {
 						strokeInfo = strokeInfo2;
 					} else if (attribute.Length > 0 || attribute2.Length > 0) {
 						result.AppendFormat("<tspan{0}{1}>", attribute.ToString(), attribute2.ToString());
-						needClosetext = true;
+						closeTspan = true;
 					}
 					// Escapes &, < and > so the character data stays well-formed markup.
 					result.Append(new String(chars.ToArray(), previousI, i - previousI).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
-					if (needClosetext) {
+					if (closeTspan) {
 						result.Append("</tspan>");
 					}
 					if (drawSpan) {

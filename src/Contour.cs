@@ -393,7 +393,7 @@ namespace ComicsEditor
 			List<Point> ptList = new List<Point>();
 			Point prevPoint = curPoint;
 			int curDir = -1;
-			bool bgon = false;
+			bool onShape = false;
 			do
 			{
 				if (ptList.Count > 1000000)
@@ -401,7 +401,7 @@ namespace ComicsEditor
 				ptList.Add(prevPoint);
 				Point next;
 				int nextDir;
-				if (!bgon)
+				if (!onShape)
 				{
 					next = shape1.NextPoint(ref position);
 					for (nextDir = 0; nextDir < 8; nextDir++)
@@ -425,7 +425,7 @@ namespace ComicsEditor
 								throw new Exception();
 							nextDir = crossDir;
 							result = true;
-							bgon = true;
+							onShape = true;
 						}
 					}
 				}
@@ -445,7 +445,7 @@ namespace ComicsEditor
 						if (position == null)
 							throw new Exception();
 						nextDir = crossDir;
-						bgon = false;
+						onShape = false;
 					}
 				}
 				prevPoint = next;

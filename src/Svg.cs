@@ -55,7 +55,7 @@ namespace ComicsEditor
                 {
                     case "M":
                         ps.Add(new PointF((float)data[j], (float)data[j+1]));
-                        bs.Add(0);
+                        bs.Add((byte)PathPointType.Start);
                         j+=2;
                         // After a move, further coordinate pairs are implicit line-tos, so the
                         // command switches to L (or l for the relative form).
@@ -63,48 +63,48 @@ namespace ComicsEditor
                         break;
                     case "m":
                         ps.Add(new PointF(last.X+(float)data[j],last.Y+(float)data[j+1]));
-                        bs.Add(0);
+                        bs.Add((byte)PathPointType.Start);
                         j+=2;
                         current = "l";
                         break;
                     case "L":
                         ps.Add(new PointF((float)data[j], (float)data[j + 1]));
-                        bs.Add(1);
+                        bs.Add((byte)PathPointType.Line);
                         j+=2;
                         break;
                     case "l":
                         // Relative coordinates are offsets from the last emitted point, which for
                         // curves is the end point of the previous segment.
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(1);
+                        bs.Add((byte)PathPointType.Line);
                         j+=2;
                         break;
                     case "C":
                         ps.Add(new PointF((float)data[j], (float)data[j+1]));
                         // GDI+ marks all three Bezier points (two controls and the end) with type
                         // 3.
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF((float)data[j], (float)data[j+1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF((float)data[j], (float)data[j+1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
                         break;
                     case "c":
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
                         break;
                     case "S":
@@ -112,33 +112,33 @@ namespace ComicsEditor
                         // point about the current point, e.g. last (10,10) and previous control
                         // (8,6) give (12,14). This assumes at least two points already exist.
                         ps.Add(new PointF(2*last.X - ps[ps.Count - 2].X, 2*last.Y - ps[ps.Count - 2].Y));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
 
                         ps.Add(new PointF((float)data[j], (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF((float)data[j], (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
                         break;
                     case "s":
                         ps.Add(new PointF(2 * last.X - ps[ps.Count - 2].X, 2 * last.Y - ps[ps.Count - 2].Y));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
 
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
 
                         ps.Add(new PointF(last.X + (float)data[j], last.Y + (float)data[j + 1]));
-                        bs.Add(3);
+                        bs.Add((byte)PathPointType.Bezier);
                         j+=2;
                         break;
                     case "Z":
                     case "z":
                         // Close marks the previous point with the close-subpath flag (0x80 in
                         // GDI+); it adds no point and consumes no numbers.
-                        bs[bs.Count - 1] |= 128;
+                        bs[bs.Count - 1] |= (byte)PathPointType.CloseSubpath;
                         break;
                 }
 
@@ -169,17 +169,17 @@ namespace ComicsEditor
             for(i=0;i<types.Length;i++)
             {
                 // The low three bits hold the point type; higher bits carry flags such as close.
-                if ((types[i] & 0x07) == (byte)PathPointType.Start)
+                if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start)
                     s.AppendFormat("M{0} {1}",FloatToString(points[i].X),FloatToString(points[i].Y));
-                else if ((types[i] & 0x07) == (byte)PathPointType.Line)
+                else if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Line)
                     s.AppendFormat("l{0} {1}", FloatToString(points[i].X - last.X), FloatToString(points[i].Y - last.Y));
-                else if ((types[i] & 0x07) == (byte)PathPointType.Bezier)
+                else if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Bezier)
                 {
                     j = 0;
                     // If the first control point mirrors the previous control point about the
                     // current point within 0.001, the shorter s form is written and that control
                     // point is skipped, matching how ParsePath rebuilds it.
-                    if (i > 2 && (types[i - 2] & 0x07) == (byte)PathPointType.Bezier && Math.Abs(points[i].X + points[i - 2].X - 2 * points[i - 1].X) < 0.001 && Math.Abs(points[i].Y + points[i - 2].Y - 2 * points[i - 1].Y) < 0.001)
+                    if (i > 2 && (types[i - 2] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Bezier && Math.Abs(points[i].X + points[i - 2].X - 2 * points[i - 1].X) < 0.001 && Math.Abs(points[i].Y + points[i - 2].Y - 2 * points[i - 1].Y) < 0.001)
                     {
                         s.Append("s");
                         i++;
@@ -199,7 +199,7 @@ namespace ComicsEditor
                     i--;
                 }
 
-                if ((types[i] & 0x80) != 0) s.Append("z");
+                if ((types[i] & (byte)PathPointType.CloseSubpath) != 0) s.Append("z");
                 last = points[i];
             }
 

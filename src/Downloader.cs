@@ -208,7 +208,7 @@ namespace ComicsEditor
             {
                 byte[] buffer = new byte[64 * 1024];
                 int count;
-                while ((count = dataStream.Read(buffer, 0, 64*1024)) != 0)
+                while ((count = dataStream.Read(buffer, 0, buffer.Length)) != 0)
                 {
                     targetStream.Write(buffer, 0, count);
                 }

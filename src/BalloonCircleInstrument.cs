@@ -122,8 +122,7 @@ namespace ComicsEditor
             {
                 if (include)
                 {
-                    Balloon newBalloon;
-                    newBalloon = new Balloon(Page, new Contour(contour));
+                    Balloon newBalloon = new Balloon(Page, new Contour(contour));
                     pageInfo.Balloons.Add(newBalloon);
                     if (pageInfo.BalloonCreate != null)
                         pageInfo.BalloonCreate.Invoke(newBalloon);

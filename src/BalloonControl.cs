@@ -334,7 +334,7 @@ namespace ComicsEditor
                 if (checkBoxStroke.Checked)
                 {
                     labelStroke.BackColor = Color.FromArgb(255, newBalloon.Stroke.Color);
-                    numericStrokeOpacity.Value = (decimal)Math.Round(((double)newBalloon.Stroke.Color.A) / 2.55);
+                    numericStrokeOpacity.Value = (decimal)Math.Round(newBalloon.Stroke.Color.A / 2.55);
                     numericStroke.Value = (decimal)newBalloon.Stroke.Width;
                 }
                 // Inverse of the CurveSmooth formula, rounded back to a slider position. For

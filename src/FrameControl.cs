@@ -156,9 +156,7 @@ namespace ComicsEditor {
 		private void listBoxFrames_SelectedIndexChanged(object sender, EventArgs e) {
 			if (listBoxFrames.SelectedIndex >= 0) {
 				if (frame != null) frame.EndEdit();
-				frame = null;
-				Frame next = pageInfo.Frames[listBoxFrames.SelectedIndex];
-				frame = next;
+				frame = pageInfo.Frames[listBoxFrames.SelectedIndex];
 				updateCurrentFrame();
 			}
 		}

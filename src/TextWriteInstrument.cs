@@ -16,8 +16,7 @@ namespace ComicsEditor
         {
             offset = Point.Empty;
 
-            Text newText;
-            newText = new Text(Page, point);
+            Text newText = new Text(Page, point);
             pageInfo.Texts.Add(newText);
             if (pageInfo.TextCreate != null)
                 pageInfo.TextCreate(newText);

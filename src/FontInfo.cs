@@ -21,7 +21,7 @@ namespace ComicsEditor
         /// <summary>
         /// Kept for the program's lifetime, since its families are only valid while it lives.
         /// </summary>
-        static readonly PrivateFontCollection FRC = new PrivateFontCollection();
+        static readonly PrivateFontCollection resourceFonts = new PrivateFontCollection();
 
         public string Name;
         public string FileName;
@@ -40,8 +40,8 @@ namespace ComicsEditor
         static FontInfo()
         {
             byte[] b = Properties.Resources.animeace2_reg;
-            FRC.AddMemoryFont(GCHandle.Alloc(b, GCHandleType.Pinned).AddrOfPinnedObject(), b.Length);
-            FontResourceComic  = FRC.Families[0];
+            resourceFonts.AddMemoryFont(GCHandle.Alloc(b, GCHandleType.Pinned).AddrOfPinnedObject(), b.Length);
+            FontResourceComic  = resourceFonts.Families[0];
             Comic = FontResourceComic;
         }
 

@@ -414,6 +414,7 @@ namespace ComicsEditor {
 				}
 				bool openText = false;
 				bool closeTspan = false;
+				// An empty line still gets its text element, as Rebuild gave it a line.
 				if (i > previousI || (i == previousI && drawSpan)) {
 					if (line == null) {
 						line = lines[lineIterator];
@@ -421,9 +422,6 @@ namespace ComicsEditor {
 						openText = true;
 						span = line.GetEnumerator();
 					}
-				}
-				// An empty line still gets its text element, as Rebuild gave it a line.
-				if (i > previousI || (i == previousI && drawSpan)) {
 					if (openText) {
 						result.Append("<text");
 						result.AppendFormat(" x=\"{0}\"", Svg.FloatToString(line.Position.X));

@@ -298,7 +298,6 @@ namespace ComicsEditor
                 else
                 {
                     // No balloon remains, so the tools are detached from it.
-                    balloon = null;
                     updateCurrentBalloon();
                 }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Xml;
 using System.Xml.XPath;
 using System.Collections.Generic;
 
@@ -35,8 +36,9 @@ namespace ComicsEditor
         /// </summary>
         public XPathDocument GetInfo()
         {
+            // Whitespace-only text, as between two formatted runs of a text line, is kept.
             if (File.Exists(FolderPath +Path.DirectorySeparatorChar + infoName))
-                return new XPathDocument(FolderPath + Path.DirectorySeparatorChar + infoName);
+                return new XPathDocument(FolderPath + Path.DirectorySeparatorChar + infoName, XmlSpace.Preserve);
             
             StringBuilder manifest = new StringBuilder();
             manifest.Append("<?xml version=\"1.0\"?>\n");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using SharpCompress.Archives;
+using System.Xml;
 using System.Xml.XPath;
 using System.Security.Cryptography;
 
@@ -41,7 +42,8 @@ namespace ComicsEditor {
 				MemoryStream stream = new MemoryStream();
 				files["ComicInfo.xml"].WriteTo(stream);
 				stream.Position = 0;
-				return new XPathDocument(stream);
+				// Whitespace-only text, as between two formatted runs of a text line, is kept.
+				return new XPathDocument(XmlReader.Create(stream), XmlSpace.Preserve);
 			}
 			else {
 				StringBuilder info = new StringBuilder();

@@ -129,17 +129,9 @@ namespace ComicsEditor
 			
 			while (i.MoveNext())
 			{
-				TextSpan textSpan;
-				if (i.Current.NodeType == XPathNodeType.Element)
-				{
-					textSpan = new TextSpan(textInfo, i.Current, true, true);
-				}
-				else
-				{
-					// For text nodes, whitespace is trimmed only at the start and end of the whole
-					// line. Child elements are always trimmed at both ends.
-					textSpan = new TextSpan(textInfo, i.Current, i.CurrentPosition == 1, i.CurrentPosition == i.Count);
-				}
+				// For text nodes and child elements alike, whitespace is trimmed only at the start
+				// and end of the whole line.
+				TextSpan textSpan = new TextSpan(textInfo, i.Current, i.CurrentPosition == 1, i.CurrentPosition == i.Count);
 				
 				this.AddSpan(textSpan);
 			}

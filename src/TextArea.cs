@@ -127,6 +127,12 @@ namespace ComicsEditor
 
 			XPathNodeIterator i = nav.SelectChildren(XPathNodeType.All);
 			
+			// An empty line gets one empty span, as Rebuild gives it, so it keeps the font's height.
+			if (i.Count == 0)
+			{
+				this.AddSpan(new TextSpan(textInfo, nav, true, true));
+			}
+			
 			while (i.MoveNext())
 			{
 				// For text nodes and child elements alike, whitespace is trimmed only at the start

@@ -563,17 +563,19 @@ namespace ComicsEditor {
 			var iterator = nav.Select("text");
 			while (iterator.MoveNext()) {
 				// Lines are joined with "\r\n", which Rebuild and ToXml treat as one line break.
+				// The break is formatted with the line's first span, since Rebuild gives an empty
+				// line the formatting of the break before it.
+				int start = chars.Count;
 				if (chars.Count > 0) {
 					Replace(chars.Count, 0, "\r\n");
 				}
 				TextLine line = new TextLine(info, iterator.Current);
 				lines.Add(line);
 				foreach (TextSpan span in line) {
-					int start = chars.Count;
-					int length = span.Text.Length;
 					// Characters are inserted before their formatting is set, because the setters
 					// index into lists that Replace has just grown.
-					Replace(start, 0, span.Text);
+					Replace(chars.Count, 0, span.Text);
+					int length = chars.Count - start;
 					TextInfo spanInfo = span.TextInfo;
 					if (previousInfo.fontFamily != spanInfo.fontFamily) {
 						SetFontName(start, length, spanInfo.fontFamily);
@@ -594,6 +596,7 @@ namespace ComicsEditor {
 						SetStroke(start, length, spanInfo.stroke);
 					}
 					previousInfo = spanInfo;
+					start = chars.Count;
 				}
 			}
 		}

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.XPath;
 using Xunit;
 
 namespace ComicsEditor.Tests
@@ -185,16 +185,27 @@ namespace ComicsEditor.Tests
                 Helpers.Mouse(editor, new Point(22, 47), new Point(27, 50), new Point(32, 52));
                 Assert.Equal(new Point(30, 55), text.Position);
 
-                // A blank line between two lines is saved and read back.
-                box.Text = "Hi\r\n\r\nthere";
-                XPathNavigator saved = new XPathDocument(new System.IO.StringReader(text.ToXml())).CreateNavigator();
-                Assert.Equal("Hi\r\n\r\nthere", new Text(new Page(100, 100), saved.SelectSingleNode("TextArea")).Formatted.Value);
+                // Spaces beside formatted runs and a blank line after a formatted end come back
+                // the same through Save Info and Open Xml, with the same line spacing.
+                box.Text = "";
+                box.Text = "a up b\r\n\r\nc d e";
+                box.Select(2, 2);
+                Helpers.Get<CheckBox>(texts, "checkBoxItalic").Checked = true;
+                box.Select(5, 1);
+                Helpers.Get<NumericUpDown>(texts, "numericFontSize").Value = 20;
+                box.Select(12, 2);
+                Helpers.Get<CheckBox>(texts, "checkBoxBold").Checked = false;
+                string dir = Helpers.TempDir();
+                comic.SaveInfo(Path.Combine(dir, "info.xml"));
+                Text loaded = new ComicInfo(new ReaderFolder(dir, "info.xml"))[1].Texts.Single();
+                Assert.Equal(text.ToXml(), loaded.ToXml());
+                Assert.Equal(text.LineSpacing, loaded.LineSpacing, 3);
 
                 // A new area takes the panel's style as its own, not over a range left selected.
                 box.Select(0, 2);
                 check(texts, "toolStripButtonTextWrite");
                 Helpers.Mouse(editor, new Point(60, 80));
-                Assert.Equal(30f, comic[1].Texts[1].FontSize);
+                Assert.Equal(20f, comic[1].Texts[1].FontSize);
 
                 Helpers.Click(texts, "buttonDelete_Click");
                 Assert.Same(text, comic[1].Texts.Single());

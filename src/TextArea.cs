@@ -130,7 +130,7 @@ namespace ComicsEditor
 			// An empty line gets one empty span, as Rebuild gives it, so it keeps the font's height.
 			if (i.Count == 0)
 			{
-				this.AddSpan(new TextSpan(textInfo, nav, true, true));
+				this.AddSpan(new TextSpan(textInfo, ""));
 			}
 			
 			while (i.MoveNext())
